@@ -1,0 +1,8 @@
+namespace Melteria;
+
+public enum Gender
+{
+    Male = 1,
+
+    Female = 2
+}

@@ -1,0 +1,7 @@
+namespace Melteria
+{
+    public interface IHasCode
+    {
+        string Code { get; set; }
+    }
+}

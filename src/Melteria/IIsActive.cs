@@ -1,0 +1,7 @@
+namespace Melteria
+{
+    public interface IIsActive
+    {
+        bool IsActive { get; set; }
+    }
+}

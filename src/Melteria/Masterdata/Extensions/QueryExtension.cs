@@ -1,0 +1,37 @@
+using System;
+using System.Linq;
+using System.Linq.Dynamic.Core;
+using System.Linq.Expressions;
+using Volo.Abp;
+using Volo.Abp.Auditing;
+
+namespace Melteria.Masterdata.Extensions;
+
+public static class QueryExtension
+{
+    public static IQueryable<T> ApplySorting<T>(this IQueryable<T> query, string sorting)
+    {
+        if (!sorting.IsNullOrWhiteSpace())
+        {
+            return query.OrderBy(sorting);
+        }
+
+        var paramExp = Expression.Parameter(typeof(T), "e");
+        Expression bodyExp = Expression.Property(Expression.Convert(paramExp, typeof(IHasCreationTime)), nameof(IHasCreationTime.CreationTime));
+        var orderByCallExpression = Expression.Lambda<System.Func<T, System.DateTime>>(bodyExp, paramExp);
+
+        var querableResult = query.OrderByDescending(orderByCallExpression);
+
+        return querableResult;
+    }
+
+     public static IQueryable<T> ApplyPaging<T>(this IQueryable<T> query, int? Skip, int? Take = 10)
+    {
+        if(Skip.HasValue)
+        {
+            return query.Skip(Skip.Value).Take(Take.Value);
+        }
+        
+        return query;
+    }
+}

@@ -1,0 +1,9 @@
+namespace Melteria
+{
+    public enum NotificationTypeEnum
+    {
+        Mail,
+        SMS,
+        WebHook
+    }
+}
