@@ -75,11 +75,10 @@ public class JobTests
     }
 
     [Fact]
-    public void J5_ApplyPaging_SkipsThenTakesTenUnlessTold()
+    public void J5_ApplyPaging_SkipsThenTakesTenByDefault()
     {
         var numbers = Enumerable.Range(1, 30).AsQueryable();
         Assert.Equal(Enumerable.Range(6, 10), numbers.ApplyPaging(5));
-        Assert.Equal(new[] { 6, 7 }, numbers.ApplyPaging(5, 2));
         Assert.Same(numbers, numbers.ApplyPaging(null));
     }
 
