@@ -79,6 +79,7 @@ public class JobTests
     {
         var numbers = Enumerable.Range(1, 30).AsQueryable();
         Assert.Equal(Enumerable.Range(6, 10), numbers.ApplyPaging(5));
+        Assert.Equal(Enumerable.Range(6, 10), numbers.ApplyPaging(5, null));
         Assert.Same(numbers, numbers.ApplyPaging(null));
     }
 

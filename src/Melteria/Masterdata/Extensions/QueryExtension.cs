@@ -29,7 +29,7 @@ public static class QueryExtension
     {
         if(Skip.HasValue)
         {
-            return query.Skip(Skip.Value).Take(Take.Value);
+            return query.Skip(Skip.Value).Take(Take ?? 10);
         }
         
         return query;
