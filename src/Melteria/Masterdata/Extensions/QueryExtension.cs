@@ -18,11 +18,9 @@ public static class QueryExtension
 
         var paramExp = Expression.Parameter(typeof(T), "e");
         Expression bodyExp = Expression.Property(Expression.Convert(paramExp, typeof(IHasCreationTime)), nameof(IHasCreationTime.CreationTime));
-        var orderByCallExpression = Expression.Lambda<System.Func<T, System.DateTime>>(bodyExp, paramExp);
+        var orderByExpression = Expression.Lambda<Func<T, DateTime>>(bodyExp, paramExp);
 
-        var querableResult = query.OrderByDescending(orderByCallExpression);
-
-        return querableResult;
+        return query.OrderByDescending(orderByExpression);
     }
 
      public static IQueryable<T> ApplyPaging<T>(this IQueryable<T> query, int? Skip, int? Take = 10)
