@@ -20,8 +20,8 @@ namespace Melteria.Shared.Extensions
             var authority = baseAuthority;
             if (!string.IsNullOrEmpty(currentTenant.Name))
             {
-                var url= baseAuthority.Split("//");
-                authority = $"{url[0]}//{currentTenantName}.{url[1]}";
+                var urlParts = baseAuthority.Split("//");
+                authority = $"{urlParts[0]}//{currentTenantName}.{urlParts[1]}";
             }
 
             return authority;
