@@ -6,8 +6,8 @@ public static class ListExtensions
     {
         foreach (var item in stringList)
         {
-            int.TryParse(item, out int s);
-            yield return s;
+            int.TryParse(item, out int number);
+            yield return number;
         }
     }
 }
